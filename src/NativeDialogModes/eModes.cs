@@ -1,0 +1,9 @@
+namespace NativeDialogModes {
+    /// <summary>
+    /// Zero, the default, selects the webview dialog.
+    /// </summary>
+    public enum eModes {
+        WEBVIEW_DIALOG_MODE = 0,
+        FAST_APP_SWITCH_SHARE_DIALOG = 1,
+    }
+}
