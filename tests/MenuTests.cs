@@ -1,0 +1,190 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class MenuTests : GameTest
+{
+	[Fact]
+	public void StartShowsMenuAndStartsServices()
+	{
+		Assert.True(Shown(Menu + "PlayBtn"));
+		Assert.True(AdSdk.Started && AdSdk.SessionActive);
+		Assert.Equal("9Games", GameThrive.Tags["store_type"]);
+		Assert.Equal(GameManager.BUILD_NUMBER.ToString(), GameThrive.Tags["build_number"]);
+		Assert.Equal(new[] {"gtfs", "gtbf", "df", "ss", "gtib"}, GameManager.Instance.MoreGamesList.ConvertAll(g => g.name));
+	}
+
+	[Fact]
+	public void LanguageUpStepsForwardWrapsAndFollowsThrough()
+	{
+		Tap(Menu + "LanguageControl/LanguageUpBtn");
+		Assert.Equal("SPANISH", Text(Menu + "LanguageControl/SelectedLanguage"));
+		Assert.Equal(1, PlayerPrefs.GetInt("SelectedLanguage"));
+		Assert.Equal("PlayBtnUp_es", Find(Menu + "PlayBtn/Background").GetComponent<UISprite>().spriteName);
+		Assert.Equal("PlayBtnDown_es", Find(Menu + "PlayBtn").GetComponent<UIImageButton>().pressedSprite);
+		for(int i = 0; i < 4; i++)
+			Tap(Menu + "LanguageControl/LanguageUpBtn");
+		Assert.Equal("ENGLISH", Text(Menu + "LanguageControl/SelectedLanguage"));
+		Tap(Menu + "LanguageControl/LanguageUpBtn");
+		OpenPack();
+		Assert.Equal("Nivel 1", Text(Play + "TopArea/CurrentLevel"));
+	}
+
+	[Fact]
+	public void MusicMutesUnmutesAndHoldsAfterRestart()
+	{
+		PlayerPrefs.FilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid() + ".prefs");
+		Start(Scene.MoreGamesFileUrl);
+		Tap(Menu + "MusicBtn");
+		Assert.Equal("off", PlayerPrefs.GetString("sound"));
+		Assert.Equal(0f, AudioListener.volume);
+		PlayerPrefs.FilePath = PlayerPrefs.FilePath;
+		Start(Scene.MoreGamesFileUrl);
+		Engine.Step();
+		Assert.Equal("mute", Find(Menu + "MusicBtn/Background").GetComponent<UISprite>().spriteName);
+		Assert.Equal(0f, AudioListener.volume);
+		Tap(Menu + "MusicBtn");
+		Assert.Equal("on", PlayerPrefs.GetString("sound"));
+		Assert.Equal(1f, AudioListener.volume);
+	}
+
+	[Fact]
+	public void ResetAsksThenClearsLevelsAndKeepsLockedPacksLocked()
+	{
+		PlayerPrefs.SetInt("main", 7);
+		PlayerPrefs.SetInt("bowlers", 3);
+		Tap(Menu + "GameResetBtn");
+		Assert.Equal(Language.RESET_MSG, Text("GTFS/GameMenuContent/ConfirmationContent/MessageTxt"));
+		Tap("GTFS/GameMenuContent/ConfirmationContent/NoBtn");
+		Assert.Equal(7, PlayerPrefs.GetInt("main"));
+		Tap(Menu + "GameResetBtn");
+		Tap("GTFS/GameMenuContent/ConfirmationContent/YesBtn");
+		Assert.Null(Find("GTFS/GameMenuContent/ConfirmationContent"));
+		Assert.Equal(0, PlayerPrefs.GetInt("main"));
+		Assert.Equal(0, PlayerPrefs.GetInt("bowlers"));
+		Assert.Equal(-1, PlayerPrefs.GetInt("batsmen"));
+		Assert.Equal(25, PlayerPrefs.GetInt("main_unlock_levels"));
+	}
+
+	[Fact]
+	public void StoreOpensOverEachScreenAndCloses()
+	{
+		Tap(Menu + "StoreBtn");
+		Assert.False(Shown(Menu + "PlayBtn"));
+		Tap("GTFS/GameMenuContent/GameStoreContent/CloseBtn");
+		Assert.Null(Find("GTFS/GameMenuContent/GameStoreContent"));
+		Assert.True(Shown(Menu + "PlayBtn"));
+
+		Tap(Menu + "PlayBtn");
+		Tap("GTFS/GamePackContent/GoalKeeperPack");
+		Engine.Wait(0.2f);
+		Assert.True(Shown("GTFS/GamePackContent/GameStoreContent"));
+		Assert.False(Shown("GTFS/GamePackContent/MainPack"));
+		Tap("GTFS/GamePackContent/GameStoreContent/CloseBtn");
+		Assert.True(Shown("GTFS/GamePackContent/MainPack"));
+		Assert.Null(Find("GTFS/GamePlayContent"));
+
+		Tap("GTFS/GamePackContent/MainPack");
+		Engine.Wait(0.2f);
+		Tap(Play + "TopArea/HintBalanceBtn");
+		Assert.False(Shown(Play + "BottomArea"));
+		Tap(Play + "GameStoreContent/CloseBtn");
+		Assert.True(Shown(Play + "BottomArea"));
+	}
+
+	[Fact]
+	public void MoreGamesTilesOpenLinksForPlatformAndStore()
+	{
+		const string panel = "GTFS/GameMenuContent/MoreGamesPrefab(Clone)/";
+		Tap(Menu + "MoreGamesBtn");
+		Assert.False(AdSdk.SessionActive);
+		Assert.False(Shown(Menu + "PlayBtn"));
+		Tap(panel + "MoreGames_GTFS");
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		Tap(panel + "MoreGames_DF");
+		GameManager.STORE_TYPE = GameManager.STORE.Amazon;
+		try
+		{
+			Tap(panel + "MoreGames_GTBF");
+		}
+		finally
+		{
+			GameManager.STORE_TYPE = GameManager.STORE.Fortumo;
+		}
+		Assert.Equal(new[] {"https://example.com/and/gtfs", "https://example.com/ios/df", "https://example.com/amz/gtbf"}, Engine.OpenedUrls);
+		Tap(panel + "MoreGames_GTIB");
+		Assert.Equal("Stay tuned, Coming soon!", Text(panel + "ConfirmationContent/MessageTxt"));
+		Tap(panel + "ConfirmationContent/YesBtn");
+		Assert.Null(Find(panel + "ConfirmationContent"));
+		Tap(panel + "CloseBtn");
+		Assert.True(AdSdk.SessionActive);
+		Assert.True(Shown(Menu + "PlayBtn"));
+		Assert.Null(Find("GTFS/GameMenuContent/MoreGamesPrefab(Clone)"));
+	}
+
+	[Fact]
+	public void MoreGamesWithNoListAsksToCheckConnection()
+	{
+		Start("");
+		Tap(Menu + "MoreGamesBtn");
+		Tap("GTFS/GameMenuContent/MoreGamesPrefab(Clone)/MoreGames_GTFS");
+		Assert.Equal("Please check your internet connection", Text("GTFS/GameMenuContent/MoreGamesPrefab(Clone)/ConfirmationContent/MessageTxt"));
+		Assert.Empty(Engine.OpenedUrls);
+	}
+
+	[Fact]
+	public void PacksOpenMainAtLevelOneAndBackReturnsToMenu()
+	{
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		Tap(Menu + "PlayBtn");
+		Engine.Step();
+		Tap("GTFS/GamePackContent/BackBtn");
+		Assert.True(Shown(Menu + "PlayBtn"));
+		OpenPack();
+		Assert.Equal("main", GameManager.Instance.selectedCategory);
+		Assert.Equal("Level 1", Text(Play + "TopArea/CurrentLevel"));
+		Assert.Equal("0", Find(Play + "MiddleArea/GuessImg").GetComponent<UITexture>().mainTexture.name);
+		Assert.Equal(14, Find(Play + "BottomArea").transform.childCount);
+	}
+
+	[Fact]
+	public void BackKeyWalksBackThenAsksToExit()
+	{
+		OpenPack();
+		Engine.PressKey(KeyCode.Escape);
+		Engine.Step(2);
+		Assert.True(Shown("GTFS/GamePackContent/MainPack"));
+		Engine.PressKey(KeyCode.Escape);
+		Engine.Step(2);
+		Assert.True(Shown(Menu + "PlayBtn"));
+		Engine.PressKey(KeyCode.Escape);
+		Engine.Step();
+		Assert.Equal(Language.EXIT_PROMPT, Text("GTFS/ConfirmationContent/MessageTxt"));
+		Tap("GTFS/ConfirmationContent/NoBtn");
+		Assert.False(Engine.HasQuit);
+		Assert.Null(Find("GTFS/ConfirmationContent"));
+		Engine.PressKey(KeyCode.Escape);
+		Engine.Step();
+		Tap("GTFS/ConfirmationContent/YesBtn");
+		Assert.True(Engine.HasQuit);
+	}
+
+	[Fact]
+	public void PushOfNewerBuildSavesUpdateLinkOnly()
+	{
+		GameThrive.Deliver("Old", new Dictionary<string, object> {{"build_number", "0"}, {"link", "https://example.com/old"}}, true);
+		Assert.False(PlayerPrefs.HasKey("update_link"));
+		GameThrive.Deliver("New", new Dictionary<string, object> {{"build_number", "5"}, {"link", "https://example.com/new"}}, true);
+		Assert.Equal("https://example.com/new", PlayerPrefs.GetString("update_link"));
+		Assert.Equal(5, PlayerPrefs.GetInt("target_build"));
+	}
+
+	[Fact]
+	public void PauseStopsAdSession()
+	{
+		Engine.Pause(true);
+		Assert.False(AdSdk.SessionActive);
+		Engine.Pause(false);
+		Assert.False(AdSdk.SessionActive);
+	}
+}
