@@ -729,6 +729,10 @@ public class GamePlayController : MonoBehaviour
 	
 	void AddGameOverContent()
 	{
+		// A second completion call while the panel is up changes nothing.
+		if(_gameOverContent != null)
+			return;
+		
 		AdSdk.activityStart();
 		GA.API.Design.NewEvent("Level completed " + _currentLevel);
 		GA.API.Design.NewEvent(GameManager.Instance.selectedCategory +":"+ _currentLevel);
@@ -743,8 +747,6 @@ public class GamePlayController : MonoBehaviour
 			PlayerPrefs.SetInt(GameManager.Instance.selectedCategory, _currentLevel);
 		}
 		
-		// A second completion call in the same round is ignored here, but the level index has
-		// already moved forward above.
 		if(_gameOverContent == null)
 		{
 			_gameOverContent = (GameObject) NGUITools.AddChild(this.gameObject, GameOverPrefab);

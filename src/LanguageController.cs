@@ -72,11 +72,11 @@ public class LanguageController : MonoBehaviour
 		}
 		else if(btnClicked == "LanguageDownBtn")
 		{
-			// Both buttons step forward and wrap to 0 after the last entry.
-			selectedLanguageIndex++;
+			// Steps back, wrapping from the first entry to the last.
+			selectedLanguageIndex--;
 			
-			if(selectedLanguageIndex >= languageList.Length)
-				selectedLanguageIndex = 0;
+			if(selectedLanguageIndex < 0)
+				selectedLanguageIndex = languageList.Length - 1;
 		}
 		PlayerPrefs.SetInt("SelectedLanguage",selectedLanguageIndex);
 		// The index is saved before the manager refreshes the language.

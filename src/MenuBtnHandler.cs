@@ -77,7 +77,7 @@ public class MenuBtnHandler : MonoBehaviour
 		}
 		else if(gameObject.name == "RateUsBtn")
 		{
-			
+			HandleOnUserAttemptToRate();
 		}
 		else if(gameObject.name == "StoreBtn")
 		{

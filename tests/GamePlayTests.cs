@@ -22,6 +22,17 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
+	public void SecondCompletionWhilePanelIsUpChangesNothing()
+	{
+		OpenPack();
+		Spell(Answer(0));
+		Find("GTFS/GamePlayContent").SendMessage("AddGameOverContent");
+		Assert.Equal(1, PlayerPrefs.GetInt("main"));
+		Tap(GameOver + "ContinueBtn");
+		Assert.Equal("Level 2", Text(Play + "TopArea/CurrentLevel"));
+	}
+
+	[Fact]
 	public void WrongFillTurnsRedAndTappedSlotGivesTileBack()
 	{
 		OpenPack();

@@ -31,6 +31,27 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void LanguageDownStepsBackWrappingToLast()
+	{
+		Tap(Menu + "LanguageControl/LanguageDownBtn");
+		Assert.Equal("PORTUGUESE", Text(Menu + "LanguageControl/SelectedLanguage"));
+		Assert.Equal(4, PlayerPrefs.GetInt("SelectedLanguage"));
+		Tap(Menu + "LanguageControl/LanguageDownBtn");
+		Assert.Equal("GERMAN", Text(Menu + "LanguageControl/SelectedLanguage"));
+	}
+
+	[Fact]
+	public void RateUsUnlocksMainUpToThirtyOnly()
+	{
+		Tap(Menu + "RateUsBtn");
+		Assert.Equal(30, PlayerPrefs.GetInt("main_unlock_levels"));
+		Assert.Equal(1, PlayerPrefs.GetInt("is_game_rated"));
+		PlayerPrefs.SetInt("main_unlock_levels", 45);
+		Tap(Menu + "RateUsBtn");
+		Assert.Equal(45, PlayerPrefs.GetInt("main_unlock_levels"));
+	}
+
+	[Fact]
 	public void MusicMutesUnmutesAndHoldsAfterRestart()
 	{
 		PlayerPrefs.FilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid() + ".prefs");
