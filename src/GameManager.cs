@@ -177,19 +177,16 @@ public class GameManager : MonoBehaviour
 	
 	public void FbShare(int level)
 	{
-		GA.API.Design.NewEvent("Facebook share");
 		Application.OpenURL("https://www.facebook.com/sharer/sharer.php?t="+WWW.EscapeURL(ShareText(level)));
 	}
 	
 	public void TwitterShare(int level)
 	{
-		GA.API.Design.NewEvent("Twitter share");
 		Application.OpenURL("https://twitter.com/intent/tweet?text="+WWW.EscapeURL(ShareText(level)));
 	}
 	
 	public void FbProductShare()
 	{
-		GA.API.Design.NewEvent("Facebook game share");
 		Application.OpenURL("https://www.facebook.com/sharer/sharer.php?t="+WWW.EscapeURL(_myLanguage.GAME_TITLE));
 	}
 	

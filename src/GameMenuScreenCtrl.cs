@@ -38,7 +38,6 @@ public class GameMenuScreenCtrl : GamePackScreenCtrl
 				if(PlayerPrefs.GetInt(pack) > 0)
 					PlayerPrefs.SetInt(pack, 0);
 			}
-			GA.API.Design.NewEvent("Game progress reset");
 		}
 	}
 	
