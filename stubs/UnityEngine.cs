@@ -415,12 +415,6 @@ namespace UnityEngine
 			Save();
 		}
 
-		public static void DeleteAll()
-		{
-			store = new Store();
-			Save();
-		}
-
 		static void Save()
 		{
 			if(filePath != null)
