@@ -13,8 +13,7 @@ public static class Program
 	public static void Main()
 	{
 		PlayerPrefs.FilePath = Path.GetFullPath("game.prefs");
-		Scene.Load(Scene.MoreGamesFileUrl);
-		Engine.Step();
+		Start(Scene.MoreGamesFileUrl);
 		string line;
 		while(!Engine.HasQuit && (line = Console.ReadLine()) != null)
 		{
@@ -32,6 +31,13 @@ public static class Program
 				Console.WriteLine("error: " + e);
 			}
 		}
+	}
+
+	/// <summary>Loads the scene and runs until the menu has started: the first frame starts GameManager, which adds the menu; the second starts the menu.</summary>
+	public static void Start(string moreGamesUrl)
+	{
+		Scene.Load(moreGamesUrl);
+		Engine.Step(2);
 	}
 
 	static bool Run(string[] words)

@@ -20,8 +20,7 @@ public abstract class GameTest
 
 	protected static void Start(string moreGamesUrl)
 	{
-		Scene.Load(moreGamesUrl);
-		Engine.Step();
+		Program.Start(moreGamesUrl);
 	}
 
 	protected static void Tap(string path)

@@ -52,6 +52,36 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void StartSettlesMenuWithSavedLanguageAndSound()
+	{
+		PlayerPrefs.SetInt("SelectedLanguage", 3);
+		PlayerPrefs.SetString("sound", "off");
+		Start(Scene.MoreGamesFileUrl);
+		Assert.Equal("menu", Find("Background").GetComponent<UITexture>().mainTexture.name);
+		Assert.Equal("GERMAN", Text(Menu + "LanguageControl/SelectedLanguage"));
+		Assert.Equal("PlayBtnUp_de", Find(Menu + "PlayBtn/Background").GetComponent<UISprite>().spriteName);
+		Assert.Equal("mute", Find(Menu + "MusicBtn/Background").GetComponent<UISprite>().spriteName);
+	}
+
+	[Fact]
+	public void StarBlinksEveryFiftyFrames()
+	{
+		UITexture star = Find("GTFS/GameMenuContent/Star").GetComponent<UITexture>();
+		List<int> flips = new List<int>();
+		float alpha = star.alpha;
+		for(int frame = 0; frame < 150; frame++)
+		{
+			Engine.Step();
+			if(star.alpha != alpha)
+				flips.Add(frame);
+			alpha = star.alpha;
+		}
+		Assert.Equal(3, flips.Count);
+		Assert.Equal(new[] {50, 50}, new[] {flips[1] - flips[0], flips[2] - flips[1]});
+		Assert.Contains(alpha, new[] {0f, 1f});
+	}
+
+	[Fact]
 	public void MusicMutesUnmutesAndHoldsAfterRestart()
 	{
 		PlayerPrefs.FilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid() + ".prefs");
@@ -61,7 +91,6 @@ public class MenuTests : GameTest
 		Assert.Equal(0f, AudioListener.volume);
 		PlayerPrefs.FilePath = PlayerPrefs.FilePath;
 		Start(Scene.MoreGamesFileUrl);
-		Engine.Step();
 		Assert.Equal("mute", Find(Menu + "MusicBtn/Background").GetComponent<UISprite>().spriteName);
 		Assert.Equal(0f, AudioListener.volume);
 		Tap(Menu + "MusicBtn");
