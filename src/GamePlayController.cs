@@ -533,8 +533,9 @@ public class GamePlayController : MonoBehaviour
 		}
 		
 		// The name becomes "AnsBlock_<n>" as soon as a tile is picked, even before its tween
-		// finishes. So this count reaches the full total on the last landing, not on the last tap.
-		if(ansFillCount == _answerBlock.Count)
+		// finishes. So this count is full at each landing after the last tap; once the answer has
+		// completed the level, later landings check nothing.
+		if(ansFillCount == _answerBlock.Count && _gameOverContent == null)
 		{
 			string compOpName = string.Empty;
 			for(int j = 0; j < _answerBlock.Count; j++)

@@ -30,6 +30,13 @@ public class GamePlayTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("main"));
 		Tap(GameOver + "ContinueBtn");
 		Assert.Equal("Level 2", Text(Play + "TopArea/CurrentLevel"));
+
+		PlayerPrefs.SetInt("main_unlock_levels", 40);
+		PlayerPrefs.SetInt("main", 39);
+		GameManager.Instance.AddGamePlayContent();
+		Engine.Step(2);
+		Spell(Answer(39), true);
+		Assert.Equal("Level 40", Text(GameOver + "LevelLabel"));
 	}
 
 	[Fact]
