@@ -17,24 +17,29 @@ public class PushNotificationController : MonoBehaviour
 	
 	private static void HandleNotification(string message, Dictionary<string, object> additionalData, bool isActive) 
 	{
+		// A push with no additional data reaches here with null.
+		if(additionalData == null)
+			additionalData = new Dictionary<string, object>();
 		foreach (var key in additionalData.Keys)
     	{
         	Debug.Log(key);
     	}
    		Debug.Log("Push notification received");
 		GA.API.Design.NewEvent("PUSH_NOTIFY");
-		// Both "build_number" and "link" must be in the payload; a missing key throws, and a
-		// non-numeric build number fails to parse.
+		// Only a payload with a numeric "build_number" and a "link" tells of an update.
+		int targetBuild;
+		if(!additionalData.ContainsKey("link") || !additionalData.ContainsKey("build_number") || !int.TryParse(additionalData["build_number"].ToString(), out targetBuild))
+			return;
 		Debug.Log("PNS build no: " + additionalData["build_number"].ToString());
 		Debug.Log("PNS link: " + additionalData["link"].ToString());
 		
 		// Only a newer build is recorded, so PlayerPrefs keeps the update link and target build
 		// for later use.
-		if(int.Parse(additionalData["build_number"].ToString()) > GameManager.BUILD_NUMBER)
+		if(targetBuild > GameManager.BUILD_NUMBER)
 		{
 			Debug.Log("Inside PNS if condition");
 			PlayerPrefs.SetString("update_link",additionalData["link"].ToString());
-			PlayerPrefs.SetInt("target_build",int.Parse(additionalData["build_number"].ToString()));
+			PlayerPrefs.SetInt("target_build",targetBuild);
 		}
 	}
 }

@@ -222,6 +222,9 @@ public class MenuTests : GameTest
 	[Fact]
 	public void PushOfNewerBuildSavesUpdateLinkOnly()
 	{
+		GameThrive.Deliver("Plain", null, true);
+		GameThrive.Deliver("No link", new Dictionary<string, object> {{"build_number", "5"}}, true);
+		GameThrive.Deliver("Bad build", new Dictionary<string, object> {{"build_number", "five"}, {"link", "https://example.com/bad"}}, true);
 		GameThrive.Deliver("Old", new Dictionary<string, object> {{"build_number", "0"}, {"link", "https://example.com/old"}}, true);
 		Assert.False(PlayerPrefs.HasKey("update_link"));
 		GameThrive.Deliver("New", new Dictionary<string, object> {{"build_number", "5"}, {"link", "https://example.com/new"}}, true);
