@@ -17,9 +17,12 @@ public class Demo : MonoBehaviour
     private void OnApplicationPause(bool pauseStatus)
     {
         print("Demo========>OnApplicationPause:" + pauseStatus);
-        // Only a pause (true) ends the ad session; resuming (false) calls nothing here.
+        // A pause (true) ends the ad session and resuming (false) starts it again.
         if(pauseStatus){
             AdSdk.activityStop();
+        }
+        else{
+            AdSdk.activityStart();
         }
     }
 

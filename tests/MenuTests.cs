@@ -233,11 +233,11 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void PauseStopsAdSession()
+	public void PauseStopsAdSessionAndResumeStartsIt()
 	{
 		Engine.Pause(true);
 		Assert.False(AdSdk.SessionActive);
 		Engine.Pause(false);
-		Assert.False(AdSdk.SessionActive);
+		Assert.True(AdSdk.SessionActive);
 	}
 }
