@@ -135,7 +135,7 @@ public class LocalizedData
         SpanishData.RESTORE_PURCHASES = "Restaurar Compras";
 		SpanishData.UNLOCK_ALL_LEVELS = "Desbloquear Todos Los\nNiveles";
 		SpanishData.STORE = "Tienda";
-        SpanishData.LOADING = "SOBREPRIMA...";
+        SpanishData.LOADING = "CARGANDO...";
 		SpanishData.EXIT_PROMPT = "¿Está seguro de que desea salir?";
 		SpanishData.RATE_US = "Nos clasifican y nos pondremos desbloquear más niveles 5 GRATIS";
 		SpanishData.FB_SHARE = "Compartir en Facebook y vamos a desbloquear más niveles 5 GRATIS";
@@ -149,9 +149,9 @@ public class LocalizedData
 		SpanishData.ALL= "TODO";
 		SpanishData.PACKS = "Paquete";
 		SpanishData.UNLOCK_MAIN_PACK = "Desbloquear Paquete Principal";
-		SpanishData.UNLOCK_CAPTION_PACK = "Desbloquear Delantero Paquete";
-		SpanishData.UNLOCK_BOWLER_PACK = "Desbloquear Centrocampista Paquete";
-		SpanishData.UNLOCK_BATSMEN_PACK = "Desbloquear Portero Paquete";
+		SpanishData.UNLOCK_CAPTION_PACK = "Desbloquear Portero Paquete";
+		SpanishData.UNLOCK_BOWLER_PACK = "Desbloquear Delantero Paquete";
+		SpanishData.UNLOCK_BATSMEN_PACK = "Desbloquear Centrocampista Paquete";
 		SpanishData.UNLOCK_ALL_PACKS = "Desbloquear todos los Paquetes";
 		SpanishData.CURRENT_HINT_BALANCE = "Su saldo actual sugerencias";
 		SpanishData.SKIP_COST_20_HINTS = "Saltar costos 20 sugerencias";
@@ -160,9 +160,9 @@ public class LocalizedData
 		// The per-pack unlock prompts carry the price inline in these four languages, while the
 		// English per-pack prompts have no price.
 		SpanishData.UNLOCK_ALL_MAIN_PACK = "Tiempo para desbloquear todos los niveles del Paquete Principal de $ 0.99";
-		SpanishData.UNLOCK_ALL_CAPTION_PACK = "Tiempo para desbloquear todos los niveles del Centrocampista Principal de $ 0.99";
-		SpanishData.UNLOCK_ALL_BOWLERS_PACK = "Tiempo para desbloquear todos los niveles del Portero Principal de $ 0.99";
-		SpanishData.UNLOCK_ALL_BATSMEN_PACK = "Tiempo para desbloquear todos los niveles del Delantero Principal de $ 0.99";
+		SpanishData.UNLOCK_ALL_CAPTION_PACK = "Tiempo para desbloquear todos los niveles del Portero Principal de $ 0.99";
+		SpanishData.UNLOCK_ALL_BOWLERS_PACK = "Tiempo para desbloquear todos los niveles del Delantero Principal de $ 0.99";
+		SpanishData.UNLOCK_ALL_BATSMEN_PACK = "Tiempo para desbloquear todos los niveles del Centrocampista Principal de $ 0.99";
 		SpanishData.NETWORK_UNAVAILABLE = "La conectividad de red no está disponible";
 		SpanishData.PURCHASE_CONFIRMATION = "¿Seguro que deseas comprar este artículo?";
 		SpanishData.GEN_CONDITIONS = "Términos y Condiciones";
@@ -175,7 +175,7 @@ public class LocalizedData
 	{
 		FrenchData = new LocalizedStruct ();
 		FrenchData.GAME_TITLE = "Guess The Football Star";
-		FrenchData.PLAY = "Jouer€";
+		FrenchData.PLAY = "Jouer";
 		FrenchData.LEVEL = "Niveau";
 		FrenchData.CONTINUE = "Continuer";
 		FrenchData.RESET_MSG = "Cette action effacera votre progression";
@@ -216,9 +216,9 @@ public class LocalizedData
 		FrenchData.ALL= "TOUS";
 		FrenchData.PACKS = "Pack";
 		FrenchData.UNLOCK_MAIN_PACK = "Débloquez le pack principal";
-		FrenchData.UNLOCK_CAPTION_PACK = "Débloquez le pack Attaquant";
-		FrenchData.UNLOCK_BATSMEN_PACK = " Débloquez le pack Milieu de terrain";
-		FrenchData.UNLOCK_BOWLER_PACK = "Débloquez le pack Gardien";
+		FrenchData.UNLOCK_CAPTION_PACK = "Débloquez le pack Gardien";
+		FrenchData.UNLOCK_BATSMEN_PACK = " Débloquez le pack Attaquant";
+		FrenchData.UNLOCK_BOWLER_PACK = "Débloquez le pack Milieu de terrain";
 		FrenchData.UNLOCK_ALL_PACKS = "Débloquez tous les packs";
 		FrenchData.CURRENT_HINT_BALANCE = "Votre solde d'indices";
 		FrenchData.SKIP_COST_20_HINTS = "Passer coute 20 indices";
@@ -227,8 +227,8 @@ public class LocalizedData
 		// The French prices are written in euros and the other sets in dollars. Update each
 		// currency format on its own.
 		FrenchData.UNLOCK_ALL_MAIN_PACK = "Il est temps de débloquer le pack principal pour 0,99€!";
-		FrenchData.UNLOCK_ALL_CAPTION_PACK = "Il est temps de débloquer le pack milieu de terrain pour 0,99€!";
-		FrenchData.UNLOCK_ALL_BOWLERS_PACK = "Il est temps de débloquer le pack gardien pour 0,99€!";
+		FrenchData.UNLOCK_ALL_CAPTION_PACK = "Il est temps de débloquer le pack gardien pour 0,99€!";
+		FrenchData.UNLOCK_ALL_BOWLERS_PACK = "Il est temps de débloquer le pack milieu de terrain pour 0,99€!";
 		FrenchData.UNLOCK_ALL_BATSMEN_PACK = "Il est temps de débloquer le pack attaquants pour 0,99€!";
 		FrenchData.NETWORK_UNAVAILABLE = "Hors connexion";
 		FrenchData.PURCHASE_CONFIRMATION = "Etes-vous sûr de vouloir acheter cet article?";
@@ -247,7 +247,7 @@ public class LocalizedData
 		GermanData.CONTINUE = "Fortsetzen";
 		GermanData.RESET_MSG = "Diese Aktion wird alle Ihre Fortschritte löschen";
 		GermanData.YES = "Ja";
-		GermanData.NO = "Nicht";
+		GermanData.NO = "Nein";
 		GermanData.GUESSED_ALL = "Weitere Ebenen in Kürze, dran bleiben!";
 		GermanData.OK = "in Ordnung";
 		GermanData.UNLOCK_PROMPT = "Zeit, um alle Ebenen für 0,99 $ zu entsperren";
@@ -283,9 +283,9 @@ public class LocalizedData
 		GermanData.ALL= "ALLE";
 		GermanData.PACKS = "Pack";
 		GermanData.UNLOCK_MAIN_PACK = "Entsperren Haupt-Pack";
-		GermanData.UNLOCK_CAPTION_PACK = "Entsperren Stürmer-Pack";
+		GermanData.UNLOCK_CAPTION_PACK = "Entsperren Torwart-Pack";
 		GermanData.UNLOCK_BOWLER_PACK = "Entsperren Mittelfeldspieler-Pack";
-		GermanData.UNLOCK_BATSMEN_PACK = "Entsperren Torwart-Pack";
+		GermanData.UNLOCK_BATSMEN_PACK = "Entsperren Stürmer-Pack";
 		GermanData.UNLOCK_ALL_PACKS = "Entsperren Alle Packs";
 		GermanData.CURRENT_HINT_BALANCE = "Ihre aktuelle hinweise bilanz";
 		GermanData.SKIP_COST_20_HINTS = "überspringen kostet 20 Hinweise";
@@ -294,9 +294,9 @@ public class LocalizedData
 		// The UNLOCK_ALL_* members are set in a different order from the English block. Only the
 		// member name decides which prompt a text belongs to.
 		GermanData.UNLOCK_ALL_MAIN_PACK = "Zeit, um alle Haupt Pack-Stufen, für 0,99 $ zu entsperren";
-		GermanData.UNLOCK_ALL_BATSMEN_PACK = "Zeit, um alle Mittelfeldspieler Pack-Stufen, für 0,99 $ zu entsperren";
-		GermanData.UNLOCK_ALL_BOWLERS_PACK = "Zeit, um alle Torwart Pack-Stufen, für 0,99 $ zu entsperren";
-		GermanData.UNLOCK_ALL_CAPTION_PACK = "Zeit, um alle Stürmer Pack-Stufen, für 0,99 $ zu entsperren";
+		GermanData.UNLOCK_ALL_BATSMEN_PACK = "Zeit, um alle Stürmer Pack-Stufen, für 0,99 $ zu entsperren";
+		GermanData.UNLOCK_ALL_BOWLERS_PACK = "Zeit, um alle Mittelfeldspieler Pack-Stufen, für 0,99 $ zu entsperren";
+		GermanData.UNLOCK_ALL_CAPTION_PACK = "Zeit, um alle Torwart Pack-Stufen, für 0,99 $ zu entsperren";
 		GermanData.NETWORK_UNAVAILABLE = "Die Netzwerkverbindung nicht verfügbar";
 		GermanData.PURCHASE_CONFIRMATION = "Sind Sie sicher, dass Sie diesen Artikel kaufen?";
 		GermanData.GEN_CONDITIONS = "Bedingungen Generales";

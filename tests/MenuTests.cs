@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
@@ -38,6 +39,24 @@ public class MenuTests : GameTest
 		Assert.Equal(4, PlayerPrefs.GetInt("SelectedLanguage"));
 		Tap(Menu + "LanguageControl/LanguageDownBtn");
 		Assert.Equal("GERMAN", Text(Menu + "LanguageControl/SelectedLanguage"));
+	}
+
+	[Fact]
+	public void EachLanguageNamesThePacksOwnPositionOnItsButtonAndPrompt()
+	{
+		for(int i = 0; i < 5; i++)
+		{
+			PlayerPrefs.SetInt("SelectedLanguage", i);
+			GameManager.Instance.UpdateMyLanguage();
+			foreach(string[] pack in new[] {
+				new[] {Language.CAPTION, Language.UNLOCK_CAPTION_PACK, Language.UNLOCK_ALL_CAPTION_PACK},
+				new[] {Language.BOWLERS, Language.UNLOCK_BOWLER_PACK, Language.UNLOCK_ALL_BOWLERS_PACK},
+				new[] {Language.BATSMEN, Language.UNLOCK_BATSMEN_PACK, Language.UNLOCK_ALL_BATSMEN_PACK}})
+			{
+				Assert.Contains(pack[0], pack[1], StringComparison.OrdinalIgnoreCase);
+				Assert.Contains(pack[0], pack[2], StringComparison.OrdinalIgnoreCase);
+			}
+		}
 	}
 
 	[Fact]
