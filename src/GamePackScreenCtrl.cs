@@ -31,7 +31,7 @@ public class GamePackScreenCtrl : MonoBehaviour
 		GA.API.Design.NewEvent("Store opened from pack selection screen");
 		
 		// All other children are hidden while the store is shown, and RemoveGameStoreContent shows
-		// every child again.
+		// them again, the BackBtn only where Start showed it.
 		for(int i=0;i<transform.childCount;i++)
 		{
 			if(transform.GetChild(i).name == "GameStoreContent")
@@ -53,6 +53,8 @@ public class GamePackScreenCtrl : MonoBehaviour
 		_gameStoreContent = null;
 		for(int i=0;i<transform.childCount;i++)
 		{
+			if(transform.GetChild(i).name == "BackBtn" && Application.platform != RuntimePlatform.IPhonePlayer)
+				continue;
 			transform.GetChild(i).gameObject.SetActive(true);
 		}
 	}
