@@ -548,7 +548,7 @@ public class GamePlayController : MonoBehaviour
 				Debug.Log("Level completed successfully");
 				AddGameOverContent();
 			}
-			else if(_gameOverContent == null)
+			else
 			{
 				Debug.Log("Guess name wrong try again");
 				UpdateAnsBlockColor();
