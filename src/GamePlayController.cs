@@ -173,7 +173,7 @@ public class GamePlayController : MonoBehaviour
 		
 		for(int i = 0; i < firstLineName.Length; i++)
 		{
-			GameObject clone = (GameObject) NGUITools.AddChild(firstLineArea, AnswerContainerPrefab);
+			GameObject clone = NGUITools.AddChild(firstLineArea, AnswerContainerPrefab);
 			clone.transform.localPosition = new Vector3(xPos, yPos, AnswerContainerPrefab.transform.localPosition.z);
 			clone.name = "AnsBlock_";
 			
@@ -207,7 +207,7 @@ public class GamePlayController : MonoBehaviour
 			}
 			else
 			{
-				GameObject clone = (GameObject) NGUITools.AddChild(secondLineArea, AnswerContainerPrefab);
+				GameObject clone = NGUITools.AddChild(secondLineArea, AnswerContainerPrefab);
 				clone.transform.localPosition = new Vector3(xPos, yPos, AnswerContainerPrefab.transform.localPosition.z);
 				clone.name = "AnsBlock_";
 			
@@ -257,7 +257,7 @@ public class GamePlayController : MonoBehaviour
 		
 		for(int i = 0; i < 14; i++)
 		{
-			GameObject clone = (GameObject) NGUITools.AddChild(bottomArea, OptionContainerPrefab);
+			GameObject clone = NGUITools.AddChild(bottomArea, OptionContainerPrefab);
 			clone.transform.localPosition = new Vector3(-1 * xPos, yPos, OptionContainerPrefab.transform.localPosition.z);
 			clone.name = "OptBlock_"+i;
 			clone.transform.FindChild("OptChar").GetComponent<UILabel>().text = comp1[i];
@@ -574,7 +574,7 @@ public class GamePlayController : MonoBehaviour
 				
 				bottomArea.transform.FindChild(optName).gameObject.SetActive(false);
 				
-				GameObject child = (GameObject) NGUITools.AddChild(this.gameObject, OptionContainerPrefab);
+				GameObject child = NGUITools.AddChild(this.gameObject, OptionContainerPrefab);
 				child.name = optName+"&"+i;
 				child.transform.FindChild("OptChar").GetComponent<UILabel>().text = bottomArea.transform.FindChild(optName+"/OptChar").GetComponent<UILabel>().text;
 				Vector3 fromPos = new Vector3(bottomArea.transform.FindChild(optName).transform.position.x, bottomArea.transform.FindChild(optName).transform.position.y, -1);
@@ -750,7 +750,7 @@ public class GamePlayController : MonoBehaviour
 		
 		if(_gameOverContent == null)
 		{
-			_gameOverContent = (GameObject) NGUITools.AddChild(this.gameObject, GameOverPrefab);
+			_gameOverContent = NGUITools.AddChild(this.gameObject, GameOverPrefab);
 			_gameOverContent.transform.localPosition = new Vector3(0, 0, -2);
 			_gameOverContent.GetComponent<GameOverController>().UpdateWithLevelInfo(_levelsData[_currentLevel-1].fullName, _currentLevel - 1);
 		}
@@ -841,7 +841,7 @@ public class GamePlayController : MonoBehaviour
 			return;
 		}
 		
-		_moreGameContent = (GameObject) NGUITools.AddChild(this.gameObject, MoreGamesPrefab);
+		_moreGameContent = NGUITools.AddChild(this.gameObject, MoreGamesPrefab);
 		_moreGameContent.name = "MoreGameContent";
 		_moreGameContent.transform.localPosition = new Vector3(0, 0, -1);
 		
@@ -883,7 +883,7 @@ public class GamePlayController : MonoBehaviour
 			return;
 		}
 		
-		_gameStoreContent = (GameObject) NGUITools.AddChild(this.gameObject, GameStorePrefab);
+		_gameStoreContent = NGUITools.AddChild(this.gameObject, GameStorePrefab);
 		_gameStoreContent.name = "GameStoreContent";
 		_gameStoreContent.transform.localPosition = new Vector3(0, 0, -1);
 		
@@ -932,7 +932,7 @@ public class GamePlayController : MonoBehaviour
 		
 		Debug.Log("GameManager.Instance.selectedCategory => " + GameManager.Instance.selectedCategory);
 		
-		_confirmationPopup = (GameObject) NGUITools.AddChild(this.gameObject, GameManager.Instance.GameConfirmationPrefab);
+		_confirmationPopup = NGUITools.AddChild(this.gameObject, GameManager.Instance.GameConfirmationPrefab);
 		_confirmationPopup.name = "ConfirmationContent";
 		_confirmationPopup.GetComponent<NotificationPopupCtrl>().UpdateNotificationPopup(txt, yesBtnTxt, noBtnTxt);
 		_confirmationPopup.transform.localPosition = new Vector3(0, 0, -2);
