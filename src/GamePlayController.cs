@@ -167,7 +167,6 @@ public class GamePlayController : MonoBehaviour
 		
 		float xPos = 0;
 		float yPos = 0;
-		int index = 0;
 		int spaceFactor = 5;
 		
 		
@@ -177,7 +176,6 @@ public class GamePlayController : MonoBehaviour
 			clone.transform.localPosition = new Vector3(xPos, yPos, AnswerContainerPrefab.transform.localPosition.z);
 			clone.name = "AnsBlock_";
 			
-			index++;
 			xPos += 50 + spaceFactor;
 			
 			_answerBlock.Add(clone);
@@ -211,7 +209,6 @@ public class GamePlayController : MonoBehaviour
 				clone.transform.localPosition = new Vector3(xPos, yPos, AnswerContainerPrefab.transform.localPosition.z);
 				clone.name = "AnsBlock_";
 			
-				index++;
 				xPos += 50 + spaceFactor;
 			
 				_answerBlock.Add(clone);
@@ -512,12 +509,10 @@ public class GamePlayController : MonoBehaviour
 	{
 		Debug.Log(tween.gameObject.name);
 		int ansIndex = 0;
-		string optChar = string.Empty;
 		
 		// The tween clone is named "<optName>&<answerIndex>" by OnOptionBlockSelection. The number
 		// after '&' is the answer slot whose letter this animation delivers.
 		ansIndex = int.Parse(tween.gameObject.name.Substring(tween.gameObject.name.IndexOf("&")+1));
-		optChar = tween.gameObject.name.Substring(0 , tween.gameObject.name.IndexOf("&"));
 		
 		// The slot's letter was set hidden when the flight started, and it is revealed only once
 		// the flying tile lands on it.
@@ -720,8 +715,7 @@ public class GamePlayController : MonoBehaviour
 		    while (!(box[0] < n * (Byte.MaxValue / n))); 
 		    int k = (box[0] % n); 
 		    n--; 
-		    GameObject 
-		    value = list[k]; 
+		    GameObject value = list[k]; 
 		    list[k] = list[n]; 
 		    list[n] = value; 
 		} 
