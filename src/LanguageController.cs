@@ -52,17 +52,17 @@ public class LanguageController : MonoBehaviour
 		playBtn.pressedSprite = "PlayBtnDown_"+buttonName[selectedLanguageIndex];
 		playBtn.disabledSprite = "PlayBtnUp_"+buttonName[selectedLanguageIndex];
 		
-		Transform temp = transform.parent.FindChild("PlayBtn").FindChild("Background");
-		temp.GetComponent<UISprite>().spriteName = "PlayBtnUp_"+buttonName[selectedLanguageIndex];
+		Transform background = transform.parent.FindChild("PlayBtn").FindChild("Background");
+		background.GetComponent<UISprite>().spriteName = "PlayBtnUp_"+buttonName[selectedLanguageIndex];
 		// Background scale and collider size are set to the sprite's outer pixel size so the tap
 		// area follows the new art.
-		Vector3 temp1 = new Vector3(temp.GetComponent<UISprite>().GetAtlasSprite().outer.width,temp.GetComponent<UISprite>().GetAtlasSprite().outer.height,0f);
-		temp.localScale = temp1;
-		transform.parent.FindChild("PlayBtn").GetComponent<BoxCollider>().size = temp1;
+		Vector3 spriteSize = new Vector3(background.GetComponent<UISprite>().GetAtlasSprite().outer.width,background.GetComponent<UISprite>().GetAtlasSprite().outer.height,0f);
+		background.localScale = spriteSize;
+		transform.parent.FindChild("PlayBtn").GetComponent<BoxCollider>().size = spriteSize;
 	}
 
 	//This function will update the selection of the language.
-	public void UpdateSelectedCountry(string btnClicked)
+	public void UpdateSelectedLanguage(string btnClicked)
 	{
 		if(btnClicked == "LanguageUpBtn")
 		{

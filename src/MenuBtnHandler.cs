@@ -28,7 +28,7 @@ public class MenuBtnHandler : MonoBehaviour
 	{
 		if((gameObject.name == "LanguageUpBtn" ) || (gameObject.name == "LanguageDownBtn"))
 		{
-			transform.parent.GetComponent<LanguageController>().UpdateSelectedCountry(gameObject.name);
+			transform.parent.GetComponent<LanguageController>().UpdateSelectedLanguage(gameObject.name);
 			return;
 		}
 		else if(gameObject.name.Contains("PlayBtn"))
