@@ -225,25 +225,25 @@ public class GamePlayController : MonoBehaviour
 	
 	void UpdateBottomArea()
 	{
-		List<string> comp1 = new List<string>();
+		List<string> optChars = new List<string>();
 		for(int i = 0; i < _levelsData[_currentLevel].optName.Length; i++)
 		{
-			comp1.Add(_levelsData[_currentLevel].optName.Substring(i, 1));
+			optChars.Add(_levelsData[_currentLevel].optName.Substring(i, 1));
 		}
 		
 		// The option pool is always padded to 14 letters, two rows of 7. Names longer than 14
 		// letters would overflow, because the loop below reads only 14 entries.
-		if(comp1.Count < 14)
+		if(optChars.Count < 14)
 		{
-			for(int i = comp1.Count; i < 14; i++)
+			for(int i = optChars.Count; i < 14; i++)
 			{
 				//generate random character and add into list
 				int rInt = NGUITools.RandomRange(0, _alphabet.Count-1);
-				comp1.Add(_alphabet[rInt]);
+				optChars.Add(_alphabet[rInt]);
 			}
 		}
 		
-		ShuffleStringList(comp1);
+		ShuffleStringList(optChars);
 		
 		//Now create a UI
 		float xPos = 277.5f;
@@ -257,7 +257,7 @@ public class GamePlayController : MonoBehaviour
 			GameObject clone = NGUITools.AddChild(bottomArea, OptionContainerPrefab);
 			clone.transform.localPosition = new Vector3(-1 * xPos, yPos, OptionContainerPrefab.transform.localPosition.z);
 			clone.name = "OptBlock_"+i;
-			clone.transform.FindChild("OptChar").GetComponent<UILabel>().text = comp1[i];
+			clone.transform.FindChild("OptChar").GetComponent<UILabel>().text = optChars[i];
 			xPos = xPos - 85 - spaceFactor;
 			// After the seventh tile, layout restarts at the left on a row 95 units lower, which
 			// is the tile height of 85 plus a gap of 10.
